@@ -47,7 +47,7 @@ public static class Scenes {
 	static GameObject Button (string name, float x, out UITweenCtrl highlight) {
 		GameObject o = Make(name, null, x);
 		o.AddComponent<tk2dButton>();
-		Transform h = Child("Highlight", o.transform);
+		Transform h = Child("UITweenCtrl", o.transform);
 		h.localScale = new Vector3(0, 0, 0);
 		highlight = h.gameObject.AddComponent<UITweenCtrl>();
 		return o;
