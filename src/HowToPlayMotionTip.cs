@@ -25,9 +25,8 @@ public class HowToPlayMotionTip : MonoBehaviour {
 		// Cycles poses 1, 2, 3 over a 6-second loop, about 2 seconds each.
 		showtime +=Time.deltaTime;
 	
-		// The checks run in order, so the last one whose time has passed sets the pose left at the
-		// end of the frame.
-		if(showtime>0 && player.poseState !=1)
+		// Each check owns its own 2-second window, so a pose and its tweens start once per window.
+		if(showtime>0 && showtime<=2 && player.poseState !=1)
 		{
 			player.poseState =1;
 			
@@ -36,7 +35,7 @@ public class HowToPlayMotionTip : MonoBehaviour {
 			HOTween.To(motionList[2],0.5f,new TweenParms().Prop("color",new Color(0.3f,0.3f,0.3f,1)));
 		}
 		
-		if(showtime>2 && player.poseState !=2)
+		if(showtime>2 && showtime<=4 && player.poseState !=2)
 		{
 			player.poseState =2;
 			

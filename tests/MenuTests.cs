@@ -151,7 +151,7 @@ public class MenuTests : Play {
 			Assert.Equal(pose, tip.player.poseState);
 			Assert.True(tip.player.poses[pose].activeSelf);
 			for(int i = 0; i < 3; i++)
-				Assert.True(i == pose - 1 ? tip.motionList[i].color.r > 0.9f : tip.motionList[i].color.r < 0.4f);
+				Assert.Equal(i == pose - 1 ? 1f : 0.3f, tip.motionList[i].color.r, 3);
 		}
 
 		HowToPlayCtrl h = Get<HowToPlayCtrl>("HowToPlayCtrl");
