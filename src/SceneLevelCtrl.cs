@@ -8,22 +8,22 @@ public class SceneLevelCtrl : MonoBehaviour
 		{
 			Main.Sington().PlayMusic("music");
 		}
-		int num = 0;
+		int unlockedCount = 0;
 		for (int i = 0; i < this.levellist.Length; i++)
 		{
 			this.levellist[i].GetComponent<LevelButton>().Init();
 			this.levellist[i].GetComponent<tk2dButton>().ButtonPressedEvent += this.OnLevel;
 			if (this.levellist[i].GetComponent<LevelButton>().isunlock)
 			{
-				num++;
+				unlockedCount++;
 			}
 		}
 		if (Main.Sington().level == 0)
 		{
 			// With no level chosen yet, the last unlocked button is selected; this needs at least
-			// one unlocked level, or num - 1 is -1.
-			this.levellist[num - 1].GetComponent<LevelButton>().Chose();
-			Main.Sington().level = num;
+			// one unlocked level, or unlockedCount - 1 is -1.
+			this.levellist[unlockedCount - 1].GetComponent<LevelButton>().Chose();
+			Main.Sington().level = unlockedCount;
 		}
 		else
 		{
